@@ -308,7 +308,10 @@ public class gameController : MonoBehaviour {
 		MoveScreen.awardLock = true;
 	}
 	void PauseAd(){
-	
+		// The ad shows only while the pause menu that asked for it is still open.
+		if(pauseAdView){
+			AdBuddizBinding.showAd();
+		}
 	}
 	
 

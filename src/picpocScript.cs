@@ -157,8 +157,8 @@ public class picpocScript : MonoBehaviour
 	void EyePlay ()
 	{
 		
-		// Random.Range(0, 1) with ints always returns 0, so only eyeAnims[0] ever plays.
-		eye.animation.Play (eyeAnims [Random.Range (0, 1)]);
+		// Integer Random.Range excludes its max, so every clip of eyeAnims can be picked.
+		eye.animation.Play (eyeAnims [Random.Range (0, eyeAnims.Length)]);
 		eyebool = true;
 	}
 

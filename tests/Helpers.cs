@@ -71,7 +71,7 @@ public abstract class EngineTest {
 	protected static GameObject Clone(string name) {
 		return GameObject.Find(name + "(Clone)");
 	}
-	protected static bool Gone(GameObject go) {
+	protected static bool Gone(Object go) {
 		return go == null;
 	}
 

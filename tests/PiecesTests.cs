@@ -118,4 +118,174 @@ public class PiecesTests : EngineTest {
 		Assert.Contains("mouth", bird.mouth.animation.played);
 		Assert.Contains(bird.mouthSound, bird.audio.oneShots);
 	}
+
+	[Fact]
+	public void FruitAndBlocksBreakSoundAndScore() {
+		GameObject score = Prefab("score");
+		Add<TextMesh>(score);
+		Add<score_other>(score);
+		Add<scores>(score);
+		Button("wall");
+		fruitScript hard = Add<fruitScript>(Body("fruit", -1.2f, 0, 10));
+		hard.magnitude = 5;
+		hard.destroyParticle = Prefab("destroyParticle");
+		fruitScript soft = Add<fruitScript>(Body("fruit2", 1.2f, 0, -4.5f));
+		soft.magnitude = 5;
+		Engine.Run(0.1f);
+		Assert.True(Gone(hard));
+		Assert.NotNull(Clone("destroyParticle"));
+		Assert.False(Gone(soft));
+		Assert.Equal(1, soft.audio.plays);
+		Zone("finishAll", 10);
+		GameObject shown = Thing("winningScore");
+		Add<winningScore>(shown);
+		Add<TextMesh>(shown);
+		fruitScript fruit = Add<fruitScript>(Body("fruit3", 10));
+		fruit.scoreAdd = 200;
+		fruit.score = score;
+		dynamicMesh block = Add<dynamicMesh>(Body("block", 10));
+		block.scoreAdd = 50;
+		block.finishDestroyPart = Prefab("blockParts");
+		block.score = score;
+		Engine.Step();
+		Assert.Equal(250, gameController.score);
+		Assert.True(Gone(fruit) && Gone(block));
+		Assert.NotNull(Clone("blockParts"));
+		Assert.Equal("200", Clone("score").GetComponent<TextMesh>().text);
+		Assert.True(Clone("score").animation.isPlaying);
+		Engine.Step();
+		Assert.Equal("250", shown.GetComponent<TextMesh>().text);
+		gameController.winningMode = true;
+		Add<fruitScript>(Body("fruit4", 10)).scoreAdd = 200;
+		Engine.Step();
+		Assert.Equal(250, gameController.score);
+	}
+
+	[Fact]
+	public void HighScorePrinterShowsTheStoredBest() {
+		Prefs(("level5score", 4200));
+		GameObject printer = Thing("best");
+		Add<TextMesh>(printer);
+		Add<highScorePrinter>(printer);
+		Engine.Step();
+		Assert.Equal("4200", printer.GetComponent<TextMesh>().text);
+	}
+
+	[Fact]
+	public void BombsPushAndClearNamedBodiesOnATapOrAHardHit() {
+		BombScript bomb = Add<BombScript>(Button("bomb"));
+		bomb.deleteRadius = 3;
+		bomb.magnitude = 5;
+		bomb.bombParticle = Prefab("bombParticle").transform;
+		bomb.particleDestroy = Prefab("particleDestroy").transform;
+		GameObject near = Body("delete", 2);
+		GameObject cage = Body("qafas", -2);
+		GameObject rock = Body("rock", 0, 2);
+		GameObject far = Body("delete", 4);
+		GameObject wall = Button("staticdelete", 0, -2);
+		Engine.Step();
+		gameController.winningMode = true;
+		Tap(bomb.gameObject);
+		Assert.False(Gone(bomb));
+		gameController.winningMode = false;
+		Tap(bomb.gameObject);
+		Assert.True(Gone(bomb) && Gone(near) && Gone(cage));
+		Assert.False(Gone(rock) || Gone(far) || Gone(wall));
+		Assert.Equal(-1, Clone("bombParticle").transform.position.z);
+		Assert.NotNull(Clone("particleDestroy"));
+		Assert.True(rock.rigidbody.velocity.y > 0 && far.rigidbody.velocity.x > 0);
+		BombScript hit = Add<BombScript>(Button("bomb", 30));
+		hit.magnitude = 5;
+		hit.bombParticle = bomb.bombParticle;
+		Body("ball", 28.8f, 0, 10);
+		Engine.Run(0.1f);
+		Assert.True(Gone(hit));
+	}
+
+	[Fact]
+	public void HazardsPushBounceAndLose() {
+		Add<Wind>(Zone("wind")).force = new Vector3(0, 6, 0);
+		GameObject leaf = Body("leaf");
+		Button("stone").collider.isTrigger = true;
+		Engine.Run(0.05f);
+		Assert.Equal(0.2f, leaf.rigidbody.velocity.y, 3);
+		Add<BouncerScript>(Button("bouncer", 10));
+		Body("ball", 8.8f, 0, 10);
+		GameObject slow = Body("slow", 11.2f, 0, -3);
+		slow.tag = "Static";
+		Engine.Run(0.1f);
+		GameObject bouncer = GameObject.Find("bouncer");
+		Assert.Single(bouncer.animation.played);
+		Assert.Equal(1, bouncer.audio.plays);
+		LoseBox box = Add<LoseBox>(Zone("lose", 20));
+		box.popupLose = Thing("popupLose");
+		Add<loosePopup>(box.popupLose).audioClip = new AudioClip("lose");
+		Body("Dog", 20);
+		Engine.Run(0.1f);
+		Assert.True(gameController.winningMode);
+		Assert.Equal("lose", box.popupLose.audio.oneShots.Single().name);
+	}
+
+	[Fact]
+	public void DestroyerSwapsBlocksAndNextClearsWinningMode() {
+		Add<destroyer>(Thing("destroyer")).dynamicMesh1 = Prefab("dynamicMesh1");
+		GameObject block = Button("delete", 1);
+		GameObject particle = Prefab("breakParticle");
+		Add<destroyParticle>(particle).dynamicMeshSound = new[] { new AudioClip("crack") };
+		Engine.Step();
+		Tap(block);
+		Assert.True(Gone(block));
+		Assert.Equal(1, Clone("dynamicMesh1").transform.position.x);
+		gameController.winningMode = true;
+		Tap(Button("next", -1));
+		Assert.False(gameController.winningMode);
+		Object.Instantiate(particle, Vector3.zero, Quaternion.identity);
+		Engine.Step();
+		Assert.Equal("crack", Clone("breakParticle").audio.oneShots.Single().name);
+	}
+
+	[Fact]
+	public void AwardLooksFollowTheScore() {
+		GameAwardScript award = Add<GameAwardScript>(Thing("award"));
+		award.goldScore = 10000;
+		award.stillScore = 5000;
+		award.goldTex = new Texture("gold");
+		award.stillTex = new Texture("still");
+		award.bronzeTex = new Texture("bronze");
+		foreach (var (score, look) in new[] { (12000, "gold"), (6000, "still"), (100, "bronze") }) {
+			gameController.score = score;
+			Engine.Step();
+			Assert.Equal(look, award.renderer.material.mainTexture.name);
+		}
+	}
+
+	[Fact]
+	public void BackgroundsFollowAndFitTheScreen() {
+		GameObject target = Thing("target", 10, 4);
+		BGtest bg = Add<BGtest>(Thing("bg"));
+		bg.trans = target.transform;
+		bg.move = 2;
+		BGtest bgSlow = Add<BGtest>(Thing("bgSlow"));
+		bgSlow.trans = target.transform;
+		bgSlow.move = 2;
+		bgSlow.horizonMove = false;
+		Add<BGtest1>(Thing("mover"));
+		Add<PushkaScript>(Thing("pushka"));
+		Input.mousePosition = new Vector3(30, 0, 0);
+		Input.Hold(KeyCode.UpArrow);
+		Engine.Step();
+		Assert.Equal("(10, 2, 0)", bg.transform.position.ToString());
+		Assert.Equal("(4, 2, 0)", bgSlow.transform.position.ToString());
+		Assert.Equal(0.1f, GameObject.Find("mover").transform.position.y, 4);
+		Quaternion q = GameObject.Find("pushka").transform.rotation;
+		Assert.Equal((0f, 0f, 30f, 90f), (q.x, q.y, q.z, q.w));
+		foreach (int width in new[] { 1024, 800 }) {
+			Screen.width = width;
+			objectCoorinator fit = Add<objectCoorinator>(Thing("fit"));
+			fit.needScreen = 800;
+			fit.coordinata = new Vector3(5, 5, 0);
+			Engine.Step();
+			Assert.Equal(width == 1024 ? 5 : 0, fit.transform.position.x);
+		}
+	}
 }

@@ -29,9 +29,15 @@ namespace UnityEngine {
 		static long frame;
 		const double Epsilon = 1e-5;
 
-		// Lists a scene in build order; build makes its objects (null: an empty scene).
+		// Lists a scene in build order; build makes its objects (null: an empty scene). A name
+		// already listed keeps its place and takes the new builder.
 		public static void AddScene(string name, Action build) {
-			scenes.Add(new KeyValuePair<string, Action>(name, build));
+			int index = scenes.FindIndex(s => s.Key == name);
+			if (index < 0) {
+				scenes.Add(new KeyValuePair<string, Action>(name, build));
+			} else {
+				scenes[index] = new KeyValuePair<string, Action>(name, build);
+			}
 		}
 		// Loads a listed scene at once, as the host does at launch.
 		public static void Open(string name) {

@@ -308,4 +308,34 @@ public class LevelTests : EngineTest {
 		Engine.Step();
 		Assert.False(ZoomController.aim || gameController.aimmode);
 	}
+
+	[Fact]
+	public void FinalCutscenePlaysItsParticlesAndReturnsToIntro() {
+		Scenes("Intro");
+		Level("80");
+		FinalCutsceneScript final = Add<FinalCutsceneScript>(Thing("final"));
+		final.heartParticle = Prefab("heart").transform;
+		final.finishParticle = Prefab("finish").transform;
+		final.particleTransforms = new[] { 1, 2, 3, 4, 5 }.Select(i => Thing("spot" + i, i).transform).ToArray();
+		final.heartTime = 2;
+		final.finishParticleTime = 4;
+		final.disable1 = move;
+		FinalCutsceneScript.completed = true;
+		Engine.Run(2.1f);
+		Assert.False(move.enabled);
+		Assert.Empty(GUI.drawn);
+		int hearts = 0;
+		for (GameObject heart = Clone("heart"); heart; heart = Clone("heart"), hearts++) {
+			heart.name = "counted";
+		}
+		Assert.Equal(4, hearts);
+		Assert.Null(Clone("finish"));
+		Engine.Run(2);
+		Assert.Equal(5, Clone("finish").transform.position.x);
+		Engine.Run(16.8f);
+		Assert.True(FinalCutsceneScript.completed);
+		Engine.Run(0.2f);
+		Assert.False(FinalCutsceneScript.completed);
+		Assert.Equal("Intro", Application.loadedLevelName);
+	}
 }

@@ -206,7 +206,6 @@ public class PiecesTests : EngineTest {
 	public void HazardsPushBounceAndLose() {
 		Add<Wind>(Zone("wind")).force = new Vector3(0, 6, 0);
 		GameObject leaf = Body("leaf");
-		Button("stone").collider.isTrigger = true;
 		Engine.Run(0.05f);
 		Assert.Equal(0.2f, leaf.rigidbody.velocity.y, 3);
 		Add<BouncerScript>(Button("bouncer", 10));

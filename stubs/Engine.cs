@@ -60,7 +60,7 @@ namespace UnityEngine {
 				toAwake.RemoveAt(0);
 				Awake(b);
 			}
-			foreach (MonoBehaviour b in Behaviours()) {
+			foreach (MonoBehaviour b in Live<MonoBehaviour>()) {
 				if (b.awoken && !b.started && b.enabled) {
 					b.started = true;
 					IEnumerator routine = Call(b, "Start") as IEnumerator;
@@ -138,27 +138,20 @@ namespace UnityEngine {
 		internal static IEnumerable<GameObject> SceneObjects() {
 			return objects.FindAll(go => go);
 		}
-		internal static List<Collider> Colliders() {
-			List<Collider> found = new List<Collider>();
+		// The live components of that type on the scene's objects, in order.
+		static List<T> Live<T>() where T : Component {
+			List<T> found = new List<T>();
 			foreach (GameObject go in SceneObjects()) {
 				foreach (Component c in go.components) {
-					if (c is Collider && c.alive && ((Collider)c).enabled) {
-						found.Add((Collider)c);
+					if (c is T && c.alive) {
+						found.Add((T)c);
 					}
 				}
 			}
 			return found;
 		}
-		static List<MonoBehaviour> Behaviours() {
-			List<MonoBehaviour> found = new List<MonoBehaviour>();
-			foreach (GameObject go in SceneObjects()) {
-				foreach (Component c in go.components) {
-					if (c is MonoBehaviour && c.alive) {
-						found.Add((MonoBehaviour)c);
-					}
-				}
-			}
-			return found;
+		internal static List<Collider> Colliders() {
+			return Live<Collider>().FindAll(c => c.enabled);
 		}
 		internal static GameObject Find(string name) {
 			return objects.Find(go => go && go.name == name);
@@ -171,7 +164,7 @@ namespace UnityEngine {
 			}
 		}
 		static void Broadcast(string method) {
-			foreach (MonoBehaviour b in Behaviours()) {
+			foreach (MonoBehaviour b in Live<MonoBehaviour>()) {
 				if (b.started && b.enabled && b) {
 					Call(b, method);
 				}
@@ -296,11 +289,8 @@ namespace UnityEngine {
 
 		// Each rigidbody moves by its velocity; overlapping boxes send trigger or collision messages.
 		static void PhysicsStep(float seconds) {
-			foreach (GameObject go in SceneObjects()) {
-				Rigidbody body = go.rigidbody;
-				if (body) {
-					go.transform.position += body.velocity * seconds;
-				}
+			foreach (Rigidbody body in Live<Rigidbody>()) {
+				body.transform.position += body.velocity * seconds;
 			}
 			List<Collider> colliders = Colliders();
 			HashSet<(int, int)> now = new HashSet<(int, int)>();

@@ -102,9 +102,10 @@ namespace UnityEngine {
 			bool found = false;
 			foreach (Collider c in Engine.Colliders()) {
 				float near = 0, far = float.MaxValue;
-				if (Slab(ray.origin.x, ray.direction.x, c.min.x, c.max.x, ref near, ref far)
-					&& Slab(ray.origin.y, ray.direction.y, c.min.y, c.max.y, ref near, ref far)
-					&& Slab(ray.origin.z, ray.direction.z, c.min.z, c.max.z, ref near, ref far)
+				Vector3 min = c.min, max = c.max;
+				if (Slab(ray.origin.x, ray.direction.x, min.x, max.x, ref near, ref far)
+					&& Slab(ray.origin.y, ray.direction.y, min.y, max.y, ref near, ref far)
+					&& Slab(ray.origin.z, ray.direction.z, min.z, max.z, ref near, ref far)
 					&& (!found || near < hitInfo.distance)) {
 					hitInfo = new RaycastHit { transform = c.transform, collider = c, distance = near, point = ray.origin + ray.direction * near };
 					found = true;

@@ -88,6 +88,9 @@ public abstract class EngineTest {
 		Input.SetTouches(TouchAt(go.transform.position, TouchPhase.Ended));
 		Engine.Step();
 	}
+	protected static void Tap(string name) {
+		Tap(GameObject.Find(name));
+	}
 	protected static void Press(KeyCode key) {
 		Input.Press(key);
 		Engine.Step();

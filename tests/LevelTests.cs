@@ -60,9 +60,6 @@ public class LevelTests : EngineTest {
 		Input.Click(0);
 		Engine.Step();
 	}
-	void TapOn(string name) {
-		Tap(GameObject.Find(name));
-	}
 
 	[Fact]
 	public void LevelStartsAndTheHudPausesAndLeaves() {
@@ -106,7 +103,7 @@ public class LevelTests : EngineTest {
 		Engine.Run(3);
 		Assert.Equal(1, AdBuddizBinding.adsShown);
 		ClickPause();
-		TapOn("close");
+		Tap("close");
 		Engine.Run(3);
 		Assert.False(gameController.pausemode);
 		Assert.Equal(1, AdBuddizBinding.adsShown);
@@ -161,17 +158,17 @@ public class LevelTests : EngineTest {
 		Tap(delete);
 		Assert.True(Gone(delete));
 		Assert.Equal(delete.transform.position.x, Clone("dynamicMesh1").transform.position.x);
-		TapOn("staticdelete");
+		Tap("staticdelete");
 		Assert.Null(GameObject.Find("staticdelete"));
 		Assert.NotNull(Clone("staticMeshDist"));
-		TapOn("banana");
+		Tap("banana");
 		Assert.Null(GameObject.Find("banana"));
 		Assert.Equal("fruitBreak", move.audio.oneShots.Single().name);
-		TapOn("zanjir");
+		Tap("zanjir");
 		Assert.Null(GameObject.Find("zanjir"));
-		TapOn("help");
+		Tap("help");
 		Assert.Equal("winnerPopup_in", LastPlayed(move.tutorial));
-		TapOn("tutorial");
+		Tap("tutorial");
 		Assert.Equal("winnerPopup_out", LastPlayed(move.tutorial));
 		move.CameraMinusXlimit = -3;
 		Input.SetTouches(new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(4, 0) });
@@ -189,7 +186,7 @@ public class LevelTests : EngineTest {
 		Level("7");
 		MoveScreen.awardLock = true;
 		gameController.score = 150;
-		TapOn("next");
+		Tap("next");
 		Assert.Equal(30, PlayerPrefs.GetInt("allscore"));
 		Engine.Run(1);
 		Assert.Equal(150, PlayerPrefs.GetInt("level7score"));
@@ -204,14 +201,14 @@ public class LevelTests : EngineTest {
 		foreach (var (scene, next) in new[] { ("20", "FirstSeasonCompleted"), ("40", "SecondSeasonCompleted"), ("60", "ThirdSeasonCompleted") }) {
 			Level(scene);
 			MoveScreen.awardLock = true;
-			TapOn("next");
+			Tap("next");
 			Engine.Run(1);
 			Assert.Equal(next, Application.loadedLevelName);
 		}
 		Assert.Equal(61, PlayerPrefs.GetInt("level"));
 		Level("80");
 		MoveScreen.awardLock = true;
-		TapOn("next");
+		Tap("next");
 		Engine.Run(1);
 		Assert.True(FinalCutsceneScript.completed);
 		Assert.Equal("FinalCutsceneCamera", LastPlayed(move.finalCamera.gameObject));
@@ -226,17 +223,17 @@ public class LevelTests : EngineTest {
 		Level("7");
 		gameController.score = 100;
 		MoveScreen first = move;
-		TapOn("next");
+		Tap("next");
 		Engine.Run(1);
 		Assert.Equal("7", Application.loadedLevelName);
 		Assert.Same(first, move);
-		TapOn("restart");
+		Tap("restart");
 		Assert.Equal(100, PlayerPrefs.GetInt("level7score"));
 		Assert.Equal(8, PlayerPrefs.GetInt("level"));
 		Assert.NotSame(first, move);
 		Engine.Step();
 		MoveScreen.awardLock = true;
-		TapOn("rate");
+		Tap("rate");
 		Assert.Equal(1, PlayerPrefs.GetInt("gameIsRated"));
 		Assert.Equal("market://details?id=com.melnovex.picpoc", Application.openedURLs.Single());
 		Engine.Run(1);
@@ -249,25 +246,25 @@ public class LevelTests : EngineTest {
 		Level("7");
 		gameController.score = 100;
 		ClickPause();
-		TapOn("close");
+		Tap("close");
 		Assert.False(gameController.pausemode || gameController.pauseAdView);
 		Assert.Equal("pauseMenuOut", LastPlayed(GameObject.Find("pausePopup")));
 		MoveScreen first = move;
-		TapOn("restart1");
+		Tap("restart1");
 		Assert.NotSame(first, move);
 		Assert.Equal(0, PlayerPrefs.GetInt("level7score"));
 		Engine.Step();
-		TapOn("sound");
+		Tap("sound");
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Engine.Run(0.5f);
 		Assert.Null(Clone("BMusic"));
 		Assert.Equal(0, AudioListener.volume);
-		TapOn("sound");
+		Tap("sound");
 		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
 		Assert.NotNull(Clone("BMusic"));
 		Engine.Run(0.5f);
 		Assert.Equal(1, AudioListener.volume);
-		TapOn("quit");
+		Tap("quit");
 		Engine.Run(1);
 		Assert.Equal("SpringLevels", Application.loadedLevelName);
 	}

@@ -41,9 +41,6 @@ public class MenuTests : EngineTest {
 		Engine.Step();
 		Engine.Step();
 	}
-	static void TapOn(string name) {
-		Tap(GameObject.Find(name));
-	}
 	static bool Shown(GameObject button) {
 		return button.renderer.enabled && button.collider.enabled;
 	}
@@ -82,7 +79,7 @@ public class MenuTests : EngineTest {
 		foreach (var (button, theme, scene) in new[] { ("spring", 0, "Cutscene"), ("spring", 1, "SpringLevels"), ("summer", 1, "SummerLevels"), ("credits", 1, "Credits"), ("01", 1, "Cutscene"), ("02", 1, "Cutscene2") }) {
 			Prefs(("theme", theme));
 			Menu();
-			TapOn(button);
+			Tap(button);
 			Assert.Equal("Intro", Application.loadedLevelName);
 			Engine.Run(1);
 			Assert.Equal(scene, Application.loadedLevelName);
@@ -93,7 +90,7 @@ public class MenuTests : EngineTest {
 		Assert.Equal("SpringLevels", Application.loadedLevelName);
 		Menu();
 		Press(KeyCode.Escape);
-		TapOn("spring");
+		Tap("spring");
 		Engine.Run(1);
 		Assert.Equal("Intro", Application.loadedLevelName);
 	}
@@ -110,46 +107,46 @@ public class MenuTests : EngineTest {
 	public void MenuSettingsSaveAndShowTheirState() {
 		Prefs(("cloudout", 1));
 		Menu();
-		TapOn("sound");
+		Tap("sound");
 		Assert.Equal(0, PlayerPrefs.GetInt("cloudout"));
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Assert.False(menu.sound_disable.renderer.enabled);
 		Engine.Run(0.6f);
 		Assert.Equal(0, AudioListener.volume);
 		Assert.True(menu.sound_disable.renderer.enabled);
-		TapOn("sound");
+		Tap("sound");
 		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
 		Assert.True(menu.sound_disable.renderer.enabled);
 		Engine.Run(0.6f);
 		Assert.Equal(1, AudioListener.volume);
 		Assert.False(menu.sound_disable.renderer.enabled);
-		TapOn("loon");
+		Tap("loon");
 		Assert.Equal(1, Saved("lod"));
 		Assert.True(Shown(menu.lod_off) && !Shown(menu.lod_on));
-		TapOn("looff");
+		Tap("looff");
 		Assert.Equal(0, Saved("lod"));
 		Assert.True(Shown(menu.lod_on));
 		foreach (var (button, language, shown) in new[] { ("laen", 1, "lauz"), ("lauz", 2, "laru"), ("laru", 0, "laen") }) {
-			TapOn(button);
+			Tap(button);
 			Assert.Equal(language, Saved("language"));
 			Assert.Equal(new[] { shown }, new[] { menu.lan_en, menu.lan_uz, menu.lan_ru }.Where(Shown).Select(b => b.name));
 		}
-		TapOn("SMO");
-		TapOn("st");
-		TapOn("SMO");
+		Tap("SMO");
+		Tap("st");
+		Tap("SMO");
 		Assert.Equal(new[] { "SMOin", "SMOout" }, menu.SMO.animation.played);
 		Assert.Equal(new[] { "panel_in", "panel_out" }, menu.panel1.animation.played);
 		Press(KeyCode.Escape);
-		TapOn("no");
-		TapOn("quit");
+		Tap("no");
+		Tap("quit");
 		Assert.Equal(new[] { "popup1in", "popup1out", "popup1in" }, menu.popup1.animation.played);
-		TapOn("yes");
+		Tap("yes");
 		Engine.Run(0.3f);
 		Assert.False(Application.quitAsked);
 		Engine.Run(0.2f);
 		Assert.True(Application.quitAsked);
-		TapOn("fb");
-		TapOn("more");
+		Tap("fb");
+		Tap("more");
 		Assert.Equal(new[] { "http://www.facebook.com/examplegame", "http://apps.example/android?language=en&tag=apps" }, Application.openedURLs);
 	}
 

@@ -86,10 +86,10 @@ public class ScenesTests : EngineTest {
 		Assert.True(Gone(left));
 		Assert.False(gameController.soundyes);
 		Assert.NotNull(Clone("ThemeMusic"));
-		Tap(GameObject.Find("lock"));
+		Tap("lock");
 		Engine.Run(1);
 		Assert.False(selector.popupLoading.animation.isPlaying);
-		Tap(GameObject.Find("5"));
+		Tap("5");
 		Assert.True(selector.popupLoading.animation.isPlaying);
 		Assert.InRange(AudioListener.volume, 0, 0.99f);
 		Engine.Run(1);
@@ -105,7 +105,7 @@ public class ScenesTests : EngineTest {
 	public void LockedSceneOpensTheStore() {
 		Selector<LockedScene>("Locked");
 		Assert.NotNull(Clone("ThemeMusic"));
-		Tap(GameObject.Find("get"));
+		Tap("get");
 		Assert.Empty(Application.openedURLs);
 		Engine.Run(1);
 		Assert.Equal("market://details?id=com.example.game", Application.openedURLs.Single());
@@ -207,8 +207,8 @@ public class ScenesTests : EngineTest {
 			Button("credit03", -1);
 			Button("credit06", 1);
 		});
-		Tap(GameObject.Find("credit03"));
-		Tap(GameObject.Find("credit06"));
+		Tap("credit03");
+		Tap("credit06");
 		Assert.Equal(new[] { "http://www.twitter.com/credit03_user", "http://www.facebook.com/credit06_user" }, Application.openedURLs);
 	}
 

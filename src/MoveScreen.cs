@@ -65,15 +65,14 @@ public class MoveScreen : MonoBehaviour
 	public static bool awardLock = false;
 	
 	/// <summary>
-	/// The listener starts muted and the AudioSource starts at volume 0, then fades in through
-	/// Update. The listener itself is unmuted only by SoundEnable.
+	/// The AudioSource starts at volume 0, then fades in through Update. The listener's volume
+	/// is left to gameController, which sets it from the stored sound setting.
 	/// </summary>
 	private void Start()
 	{
 		MoveScreen.awardLock = false;
 		base.audio.volume = 0f;
 		this.volumingup = true;
-		AudioListener.volume = 0f;
 		if (PlayerPrefs.GetInt("sound") == 0)
 		{
 			this.sound_disable.renderer.enabled = false;

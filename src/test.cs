@@ -173,7 +173,7 @@ public class FinalCutsceneScript : MonoBehaviour {
 			// should stay below that for their effects to be seen.
 			Invoke("LoadIndex",21f);
 	        disable1.enabled = false;
-	        Destroy(bgTheme);
+	        Destroy(bgTheme.gameObject);
 			completeFalser = true;
 		}
 	}

@@ -64,8 +64,9 @@ public class LevelTests : EngineTest {
 	[Fact]
 	public void LevelStartsAndTheHudPausesAndLeaves() {
 		Scenes("SpringLevels");
-		Prefs(("lod", 1), ("level7score", 500), ("language", 1));
+		Prefs(("sound", 0), ("lod", 1), ("level7score", 500), ("language", 1));
 		Level("7");
+		Assert.Equal(1f, AudioListener.volume);
 		Assert.Equal(1, gameController.birdCount);
 		Assert.True(Gone(GameObject.Find("environment")) && Gone(GameObject.Find("environment1")));
 		var texts = GUI.drawn.Select(d => d.text).ToList();
@@ -317,9 +318,11 @@ public class LevelTests : EngineTest {
 		final.heartTime = 2;
 		final.finishParticleTime = 4;
 		final.disable1 = move;
+		final.bgTheme = Thing("bgTheme").transform;
 		FinalCutsceneScript.completed = true;
 		Engine.Run(2.1f);
 		Assert.False(move.enabled);
+		Assert.True(Gone(GameObject.Find("bgTheme")));
 		Assert.Empty(GUI.drawn);
 		int hearts = 0;
 		for (GameObject heart = Clone("heart"); heart; heart = Clone("heart"), hearts++) {

@@ -407,9 +407,10 @@ public class MoveScreen : MonoBehaviour
 					}
 					if (raycastHit.transform.gameObject.name == "quit" && !ZoomController.aim)
 					{
-						// Unlike the "close" handler, this uses adPopup without checking it for
-						// null.
-						this.adPopup.animation.Play("PauseAdsPopup_out");
+						if (this.adPopup)
+						{
+							this.adPopup.animation.Play("PauseAdsPopup_out");
+						}
 						gameController.pauseAdView = false;
 						this.pausePopup.animation.Play("pauseMenuOut");
 						this.popupLoading.animation.Play("popupLoadingIn");
@@ -508,14 +509,12 @@ public class MoveScreen : MonoBehaviour
 			}
 			if (this.rotateVelocityX != 0f || this.rotateVelocityY != 0f)
 			{
-				// Rotation inertia eases over itemInertiaDuration (1 s), but the stop test below
-				// compares num with inertiaDuration (0.5). The velocities are therefore cleared
-				// once num reaches 0.5, that is about 0.5 s after release, while still at half
-				// strength.
+				// Rotation inertia eases over itemInertiaDuration (1 s); the velocities are
+				// cleared once num reaches 1, when the eased speed is zero.
 				float num = (Time.time - this.itemTimeTouchPhaseEnded) / this.itemInertiaDuration;
 				float d = Mathf.Lerp(this.rotateVelocityX, 0f, num);
 				float d2 = Mathf.Lerp(this.rotateVelocityY, 0f, num);
-				if (num >= this.inertiaDuration)
+				if (num >= 1f)
 				{
 					this.rotateVelocityX = 0f;
 					this.rotateVelocityY = 0f;

@@ -70,9 +70,9 @@ public class ZoomController : MonoBehaviour {
 								}
 						}
 				}
-		// aimNonDelete stays true until 0.1 s after the first finger lifts.
+		// aimNonDelete stays true until 0.1 s after the first finger lifts or is cancelled.
 		if (doubleTouched) {
-						if (Input.GetTouch (0).phase == TouchPhase.Ended) {
+						if (Input.GetTouch (0).phase == TouchPhase.Ended || Input.GetTouch (0).phase == TouchPhase.Canceled) {
 								Invoke ("NonDelete", .1f);
 								doubleTouched = false;
 						}
@@ -103,11 +103,15 @@ public class ZoomController : MonoBehaviour {
 		{
 			gameController.aimmode=false;
 			aim=false;
+			touchaim=false;
+			CancelInvoke("TouchAimTrue");
 		}
 		if(gameController.winningMode && aim)
 		{
 			aim=false;
 			gameController.aimmode=false;
+			touchaim=false;
+			CancelInvoke("TouchAimTrue");
 		}
 	}
 	/// <summary>

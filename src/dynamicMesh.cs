@@ -16,6 +16,7 @@ public class dynamicMesh : MonoBehaviour {
 	 	if(collision.relativeVelocity.magnitude > magnitude){
 	 		if(gameController.sound==0)
 	 			{
+	 				audio.volume=1;
 	 				audio.Play();
 				}
 		}

@@ -125,8 +125,10 @@ public class gameController : MonoBehaviour {
 			// Escape closes the pause menu if it is open; otherwise it fades out and loads
 			// prevLevel after 1 s.
 			if(pausemode){
+				if(helpPopup!=null){
 				helpPopup.animation.Play("help_in");
 				helpPopup.animation.PlayQueued("help_idle");
+				}
 				pausePopup.animation.Play("pauseMenuOut");
 				pausemode = false;
 

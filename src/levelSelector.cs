@@ -60,10 +60,10 @@ public class levelSelector : MonoBehaviour {
 				RaycastHit hit;
 					
 			 if(Physics.Raycast(ray, out hit)){
-					currentTouchedName = hit.transform.gameObject.name;
 						// Any hit object not named "lock" is treated as a level whose scene name
 						// equals the object's name.
 						if(hit.transform.gameObject.name != "lock"){
+							currentTouchedName = hit.transform.gameObject.name;
 							popupLoading.animation.Play();
 							volumingdown = true;
 							mainMenu.thememusicplaying=false;

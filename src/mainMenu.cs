@@ -106,8 +106,8 @@ public class mainMenu : MonoBehaviour {
 				Destroy(arrows[1]);
 				Destroy(arrows[2]);
 				Instantiate(springFinishParticle,planet.transform.position,planet.transform.rotation);
-				Instantiate(springFinishParticle,planet.transform.position,planet.transform.rotation=new Quaternion(0.0f, 0.0f, 90, 90));
-				Instantiate(springFinishParticle,planet.transform.position,planet.transform.rotation=new Quaternion(0.0f, 0.0f, 0.0f, 180));
+				Instantiate(springFinishParticle,planet.transform.position,new Quaternion(0.0f, 0.0f, 90, 90));
+				Instantiate(springFinishParticle,planet.transform.position,new Quaternion(0.0f, 0.0f, 0.0f, 180));
 			}	
 			if(level<=60 &&  level>40){
 				Destroy(GameObject.Find("winter"));
@@ -117,7 +117,7 @@ public class mainMenu : MonoBehaviour {
 				Destroy(arrows[3]);
 				Destroy(uchuchchu[3]);
 				Instantiate(springFinishParticle,planet.transform.position,planet.transform.rotation);
-				Instantiate(springFinishParticle,planet.transform.position,planet.transform.rotation=new Quaternion(0.0f, 0.0f, 90, 90));
+				Instantiate(springFinishParticle,planet.transform.position,new Quaternion(0.0f, 0.0f, 90, 90));
 			}	
 			if(level<=40 &&  level>20){
 				Destroy(GameObject.Find("fall"));
@@ -146,9 +146,11 @@ public class mainMenu : MonoBehaviour {
 				Destroy(uchuchchu[3]);
 			}
 
-		// The language string has only "en" or "uz"; stored value 2 also gives "uz" here.
+		// The language string follows the stored value: 0 "en", 2 "ru", any other "uz".
 		if(PlayerPrefs.GetInt("language")==0){
 						language="en";
+				}else if(PlayerPrefs.GetInt("language")==2){
+					language="ru";
 				}else{
 					language="uz";
 		}
@@ -289,6 +291,7 @@ public class mainMenu : MonoBehaviour {
 						if(PlayerPrefs.GetInt("sound")==0){
 							PlayerPrefs.SetInt("sound",1);
 							volumingdown=true;
+							volumingup=false;
 							wasmusic=false;
 							Invoke("SoundDisable", 0.5f);
 						}else if(PlayerPrefs.GetInt("sound")==1){
@@ -304,6 +307,7 @@ public class mainMenu : MonoBehaviour {
 								wasmusic=true;
 							}
 							volumingup=true;
+							volumingdown=false;
 							Invoke("SoundEnable", 0.5f);
 						}
 					}

@@ -68,9 +68,9 @@ public class BombScript : MonoBehaviour {
 		Ray ray = Camera.main.ScreenPointToRay(touch.position);
 		RaycastHit hit;
 		if (Physics.Raycast(ray,out hit)){
-				// Every bomb runs this loop, so the tap is matched by object name and then
-				// forwarded to the bomb that was actually hit, not handled by this one.
-				if (hit.transform.gameObject.name == "bomb" && !gameController.winningMode){
+				// Every bomb runs this loop, so the tap is matched by object name and handled only
+				// by the bomb that was actually hit.
+				if (hit.transform.gameObject.name == "bomb" && !gameController.winningMode && hit.transform == transform){
 				bomb = hit.transform.gameObject.GetComponent<BombScript>(); 
 				bomb.OnMouseUp();
 				}

@@ -204,6 +204,9 @@ namespace UnityEngine {
 		internal static void Invoke(MonoBehaviour b, string method, float seconds) {
 			invokes.Add(new Pending { target = b, method = method, due = now + seconds, frame = seconds > 0 ? 0 : frame });
 		}
+		internal static void CancelInvoke(MonoBehaviour b, string method) {
+			invokes.RemoveAll(p => p.target == b && p.method == method && p.routine == null);
+		}
 
 		internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 			if ((object)original == null) {

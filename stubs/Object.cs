@@ -171,6 +171,10 @@ namespace UnityEngine {
 		public void Invoke(string methodName, float time) {
 			Engine.Invoke(this, methodName, time);
 		}
+		// Drops this behaviour's pending invokes of that method.
+		public void CancelInvoke(string methodName) {
+			Engine.CancelInvoke(this, methodName);
+		}
 		internal override Component CopyFor(GameObject go) {
 			MonoBehaviour copy = (MonoBehaviour)base.CopyFor(go);
 			copy.awoken = false;

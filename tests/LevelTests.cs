@@ -84,6 +84,7 @@ public class LevelTests : EngineTest {
 		Assert.True(music.audio.isPlaying);
 		music.name = "first";
 		Assert.Null(Clone("BMusic"));
+		game.helpPopup = null;
 		ClickPause();
 		Assert.True(gameController.pausemode);
 		Assert.Equal("pauseMenuIn", LastPlayed(GameObject.Find("pausePopup")));
@@ -265,6 +266,7 @@ public class LevelTests : EngineTest {
 		Assert.NotNull(Clone("BMusic"));
 		Engine.Run(0.5f);
 		Assert.Equal(1, AudioListener.volume);
+		move.adPopup = null;
 		Tap("quit");
 		Engine.Run(1);
 		Assert.Equal("SpringLevels", Application.loadedLevelName);
@@ -300,11 +302,16 @@ public class LevelTests : EngineTest {
 		Input.SetTouches(moving, moving);
 		Engine.Step();
 		Assert.True(ZoomController.aim);
-		Touch ended = new Touch { phase = TouchPhase.Ended };
-		Input.SetTouches(ended, ended);
+		Touch canceled = new Touch { phase = TouchPhase.Canceled };
+		Input.SetTouches(canceled, canceled);
+		Engine.Run(1);
+		Assert.False(ZoomController.aimNonDelete);
 		gameController.pausemode = true;
 		Engine.Step();
 		Assert.False(ZoomController.aim || gameController.aimmode);
+		gameController.pausemode = false;
+		Press(KeyCode.Z);
+		Assert.True(ZoomController.aim);
 	}
 
 	[Fact]

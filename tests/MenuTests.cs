@@ -59,6 +59,7 @@ public class MenuTests : EngineTest {
 		Assert.Null(Clone("springFinishParticle"));
 		Assert.Equal("planet2", menu.planetmain.renderer.sharedMaterial.name);
 		Assert.True(Shown(menu.lan_ru) && Shown(menu.lod_off));
+		Assert.Equal("ru", mainMenu.language);
 		Assert.False(Shown(menu.lan_en) || Shown(menu.lan_uz) || Shown(menu.lod_on));
 		GameObject music = Clone("ThemeMusic");
 		Menu();
@@ -120,6 +121,10 @@ public class MenuTests : EngineTest {
 		Engine.Run(0.6f);
 		Assert.Equal(1, AudioListener.volume);
 		Assert.False(menu.sound_disable.renderer.enabled);
+		Tap("sound");
+		Tap("sound");
+		Engine.Run(0.6f);
+		Assert.Equal(1, AudioListener.volume);
 		Tap("loon");
 		Assert.Equal(1, Saved("lod"));
 		Assert.True(Shown(menu.lod_off) && !Shown(menu.lod_on));

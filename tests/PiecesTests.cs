@@ -131,7 +131,12 @@ public class PiecesTests : EngineTest {
 		hard.destroyParticle = Prefab("destroyParticle");
 		fruitScript soft = Add<fruitScript>(Body("fruit2", 1.2f, 0, -4.5f));
 		soft.magnitude = 5;
+		Button("wall2", 0, 3);
+		dynamicMesh loud = Add<dynamicMesh>(Body("block0", -1.2f, 3, 10));
+		loud.magnitude = 5;
+		gameController.sound = 0;
 		Engine.Run(0.1f);
+		Assert.True(loud.audio.isPlaying && loud.audio.volume == 1);
 		Assert.True(Gone(hard));
 		Assert.NotNull(Clone("destroyParticle"));
 		Assert.False(Gone(soft));
@@ -183,6 +188,9 @@ public class PiecesTests : EngineTest {
 		GameObject rock = Body("rock", 0, 2);
 		GameObject far = Body("delete", 4);
 		GameObject wall = Button("staticdelete", 0, -2);
+		BombScript hit = Add<BombScript>(Button("bomb", 30));
+		hit.magnitude = 5;
+		hit.bombParticle = bomb.bombParticle;
 		Engine.Step();
 		gameController.winningMode = true;
 		Tap(bomb.gameObject);
@@ -192,11 +200,10 @@ public class PiecesTests : EngineTest {
 		Assert.True(Gone(bomb) && Gone(near) && Gone(cage));
 		Assert.False(Gone(rock) || Gone(far) || Gone(wall));
 		Assert.Equal(-1, Clone("bombParticle").transform.position.z);
+		Clone("bombParticle").name = "first";
+		Assert.Null(Clone("bombParticle"));
 		Assert.NotNull(Clone("particleDestroy"));
 		Assert.True(rock.rigidbody.velocity.y > 0 && far.rigidbody.velocity.x > 0);
-		BombScript hit = Add<BombScript>(Button("bomb", 30));
-		hit.magnitude = 5;
-		hit.bombParticle = bomb.bombParticle;
 		Body("ball", 28.8f, 0, 10);
 		Engine.Run(0.1f);
 		Assert.True(Gone(hit));

@@ -205,7 +205,7 @@ namespace UnityEngine {
 			invokes.Add(new Pending { target = b, method = method, due = now + seconds, frame = seconds > 0 ? 0 : frame });
 		}
 		internal static void CancelInvoke(MonoBehaviour b, string method) {
-			invokes.RemoveAll(p => p.target == b && p.method == method && p.routine == null);
+			invokes.RemoveAll(p => p.target == b && p.method == method);
 		}
 
 		internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {

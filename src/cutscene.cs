@@ -24,8 +24,7 @@ public class cutscene : MonoBehaviour {
 		mainMenu.fadecontroller = true;
 		// time1 is in whole seconds.
 		Invoke("LoadNext", time1);
-		// -1 keeps the screen from sleeping during the cutscene.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Other language values leave the meshes as they were set in the scene.
 		if(PreviewLabs.PlayerPrefs.GetInt("language") == 0)
 		{	

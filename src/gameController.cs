@@ -82,8 +82,7 @@ public class gameController : MonoBehaviour {
 		// The key is built from the scene name, e.g. scene "5" gives "level5score".
 		currentlevelscore = PreviewLabs.PlayerPrefs.GetInt("level"+Application.loadedLevelName+"score");
 		mainMenu.fadecontroller = false;
-		// -1 keeps the screen from sleeping during play.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		allscore = PreviewLabs.PlayerPrefs.GetInt ("allscore");
 		sound = PreviewLabs.PlayerPrefs.GetInt("sound");
 		if(sound==0){

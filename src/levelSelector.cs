@@ -28,7 +28,7 @@ public class levelSelector : MonoBehaviour {
 			Destroy(fade);
 		}
 
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	// Update is called once per frame

@@ -160,11 +160,8 @@ public class MoveScreen : MonoBehaviour
 	
 	private void TapSelect()
 	{
-		Touch[] touches = Input.touches;
-		int i = 0;
-		while (i < touches.Length)
+		foreach (Touch touch in Input.touches)
 		{
-			Touch touch = touches[i];
 			// A tap is a touch that ends with less than 0.2 s of accumulated drag time.
 			// touchingTime only grows during a moved phase while panning is enabled, and TouchNull
 			// resets it 0.1 s after release.
@@ -430,7 +427,6 @@ public class MoveScreen : MonoBehaviour
 					}
 				}
 			}
-			i++;
 		}
 	}
 	
@@ -455,7 +451,7 @@ public class MoveScreen : MonoBehaviour
 						{
 							if (this.moveEnabled)
 							{
-								this.touchingTime += 1f * Time.deltaTime;
+								this.touchingTime += Time.deltaTime;
 								// A drag moves the object opposite to the finger. A delta of 10 px
 								// with a rotationRate of 0.5 moves it 5 units.
 								this.targetItem.transform.Translate(-touch.deltaPosition.x * this.rotationRate, -touch.deltaPosition.y * this.rotationRate, 0f, Space.World);
@@ -493,16 +489,16 @@ public class MoveScreen : MonoBehaviour
 		}
 		if (Input.touchCount == 0)
 		{
-			// Horizontal scroll inertia. num is the fraction of inertiaDuration that has passed
+			// Horizontal scroll inertia. progress is the fraction of inertiaDuration that has passed
 			// since timeTouchPhaseEnded, and the velocity eases linearly to zero over that time.
-			// Example: 0.25 s after release with a duration of 0.5 gives num = 0.5, so half the
-			// velocity remains.
-			if (this.scrollVelocity != 0.0)
+			// Example: 0.25 s after release with a duration of 0.5 gives progress = 0.5, so half
+			// the velocity remains.
+			if (this.scrollVelocity != 0f)
 			{
-				float num = (Time.time - this.timeTouchPhaseEnded) / this.inertiaDuration;
-				float num2 = Mathf.Lerp(this.scrollVelocity, 0f, num);
-				this.scrollPosition.x -= num2 * Time.deltaTime;
-				if (num >= this.inertiaDuration)
+				float progress = (Time.time - this.timeTouchPhaseEnded) / this.inertiaDuration;
+				float speed = Mathf.Lerp(this.scrollVelocity, 0f, progress);
+				this.scrollPosition.x -= speed * Time.deltaTime;
+				if (progress >= this.inertiaDuration)
 				{
 					this.scrollVelocity = 0f;
 				}
@@ -510,18 +506,18 @@ public class MoveScreen : MonoBehaviour
 			if (this.rotateVelocityX != 0f || this.rotateVelocityY != 0f)
 			{
 				// Rotation inertia eases over itemInertiaDuration (1 s); the velocities are
-				// cleared once num reaches 1, when the eased speed is zero.
-				float num = (Time.time - this.itemTimeTouchPhaseEnded) / this.itemInertiaDuration;
-				float d = Mathf.Lerp(this.rotateVelocityX, 0f, num);
-				float d2 = Mathf.Lerp(this.rotateVelocityY, 0f, num);
-				if (num >= 1f)
+				// cleared once progress reaches 1, when the eased speed is zero.
+				float progress = (Time.time - this.itemTimeTouchPhaseEnded) / this.itemInertiaDuration;
+				float speedX = Mathf.Lerp(this.rotateVelocityX, 0f, progress);
+				float speedY = Mathf.Lerp(this.rotateVelocityY, 0f, progress);
+				if (progress >= 1f)
 				{
 					this.rotateVelocityX = 0f;
 					this.rotateVelocityY = 0f;
 				}
 				// Vertical swipe speed turns the object about the world X axis and horizontal
 				// speed about the world Y axis. Only the Y term is scaled by rotationRate.
-				this.targetItem.transform.Rotate(d2 * Time.deltaTime, -d * Time.deltaTime * this.rotationRate, 0f, Space.World);
+				this.targetItem.transform.Rotate(speedY * Time.deltaTime, -speedX * Time.deltaTime * this.rotationRate, 0f, Space.World);
 			}
 		}
 		// These four clamps run every physics step regardless of input, so keyboard or touch

@@ -216,9 +216,9 @@ public class MoveScreen : MonoBehaviour
 					{
 						Application.OpenURL("market://details?id=com.melnovex.picpoc");
 					}
-					// awardLock is set to false in Start and never set to true in the code shown
-					// here. Each of these handlers only sets it back to true, so they need
-					// something else to set it first.
+					// awardLock is set to false in Start and to true by gameController once the
+					// award has appeared. Each of these handlers needs it set, and only sets it
+					// back to true.
 					if (raycastHit.transform.gameObject.name == "next" && !ZoomController.aim && MoveScreen.awardLock)
 					{
 						// The gift ad is skipped after levels 1, 2, 3, 5 and 6 and after the

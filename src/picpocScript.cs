@@ -132,20 +132,20 @@ public class picpocScript : MonoBehaviour
 						// Each blink is scheduled once and rescheduled only after EyePlay resets
 						// eyebool, so Update never stacks Invoke calls.
 						if (eyebool) {
-								// Float delay between 6 and 15 seconds, since the int overload of
-								// Random.Range excludes its upper bound.
-								Invoke ("EyePlay", (float)Random.Range (6, 15));
+								// A whole-second delay from 6 to 14 seconds, since the int overload
+								// of Random.Range excludes its upper bound.
+								Invoke ("EyePlay", Random.Range (6, 15));
 								eyebool = false;
 						}
 		
 						// Never runs, because the block above has just cleared eyebool.
 						if (eyebool) {
-								Invoke ("EyePlay", (float)Random.Range (6, 15));
+								Invoke ("EyePlay", Random.Range (6, 15));
 								eyebool = false;
 						}
 						// Same one-at-a-time scheduling for the mouth, delay 6 to 19 seconds.
 						if (mouthbool) {
-								Invoke ("MouthPlay", (float)Random.Range (6, 20));
+								Invoke ("MouthPlay", Random.Range (6, 20));
 								mouthbool = false;
 						} else {
 								return;

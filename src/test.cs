@@ -147,7 +147,7 @@ public class BouncerScript : MonoBehaviour {
 
 public class FinalCutsceneScript : MonoBehaviour {
 
-	bool completeFalser;
+	bool sequenceStarted;
 	public Transform heartParticle;
 	public Transform finishParticle;
 	public Transform bgTheme;
@@ -164,9 +164,9 @@ public class FinalCutsceneScript : MonoBehaviour {
 
 	void Update () {
 
-		// completeFalser makes this block run once, even though the static flag stays true until
+		// sequenceStarted makes this block run once, even though the static flag stays true until
 		// LoadIndex clears it.
-		if (completed && !completeFalser){
+		if (completed && !sequenceStarted){
 			Invoke("CreateHeartParticle",heartTime);
 			Invoke("CreateFinishParticle",finishParticleTime);
 			// The scene switches 21 seconds after completion, so heartTime and finishParticleTime
@@ -174,7 +174,7 @@ public class FinalCutsceneScript : MonoBehaviour {
 			Invoke("LoadIndex",21f);
 	        disable1.enabled = false;
 	        Destroy(bgTheme.gameObject);
-			completeFalser = true;
+			sequenceStarted = true;
 		}
 	}
 	

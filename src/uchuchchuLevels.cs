@@ -11,7 +11,7 @@ public class uchuchchuLevels : MonoBehaviour
 				int level = PreviewLabs.PlayerPrefs.GetInt ("level");
 				// Subtracts ayiruv from the saved level to get progress within one set, e.g. level
 				// 27 with ayiruv 20 shows 7/20.
-				calculatedLevel = level = level - ayiruv;
+				calculatedLevel = level - ayiruv;
 				// Capped at 20 to fit the "/20" label; values below zero are not clamped.
 				if (calculatedLevel >= 20) {
 						calculatedLevel = 20;

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
-// Jobs 9, 10, 14 to 17: a level scene, with gameController and MoveScreen as a level joins them.
+// A level scene, with gameController and MoveScreen as a level joins them.
 public class LevelTests : EngineTest {
 	gameController game;
 	MoveScreen move;

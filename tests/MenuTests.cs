@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
-// Jobs 2 to 4 and 25: the main menu and the music that the scenes hand on.
+// The main menu and the music that the scenes hand on.
 public class MenuTests : EngineTest {
 	mainMenu menu;
 	static readonly string[] Names = { "spring", "spring1", "summer", "summer1", "fall", "fall1", "winter", "winter1", "credits", "more", "sound", "quit", "no", "yes", "SMO", "fb", "tw", "st", "ra", "vd", "loon", "looff", "laen", "lauz", "laru", "01", "02" };

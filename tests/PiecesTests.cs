@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 11 to 13, 18 to 20 and 26: the pieces of a level, driven through the stand-in's physics.
+// The pieces of a level, driven through the stand-in's physics.
 public class PiecesTests : EngineTest {
 	public PiecesTests() {
 		Open("5", () => MainCamera());

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
-// Jobs 1, 5 to 8 and 21 to 23: the scenes round the levels.
+// The scenes round the levels.
 public class ScenesTests : EngineTest {
 	public ScenesTests() {
 		Scenes("Intro", "SpringLevels", "5");

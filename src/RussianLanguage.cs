@@ -13,19 +13,19 @@ public class RussianLanguage : MonoBehaviour {
 	void Update () {
 		// Language 2 shows the russian objects and hides the text ones, and any other value does
 		// the reverse. If russian is empty, nothing is toggled.
-		foreach(GameObject temp in text)
+		foreach(GameObject textObject in text)
 		{
-			foreach(GameObject temp2 in russian)
+			foreach(GameObject russianObject in russian)
 			{
 				if(PreviewLabs.PlayerPrefs.GetInt("language") == 2)
 				{
-					temp.renderer.enabled = false;
-					temp2.renderer.enabled = true;
+					textObject.renderer.enabled = false;
+					russianObject.renderer.enabled = true;
 				}
 				else
 				{
-					temp.renderer.enabled = true;
-					temp2.renderer.enabled = false;
+					textObject.renderer.enabled = true;
+					russianObject.renderer.enabled = false;
 				}
 			}
 		}

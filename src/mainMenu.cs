@@ -70,9 +70,9 @@ public class mainMenu : MonoBehaviour {
 	void Start () {
 		// Music left over from a level scene is destroyed here, so it never plays on top of the
 		// menu theme.
-		GameObject g=GameObject.Find("BMusic(Clone)");
-		if(g!=null){
-			Destroy(g);
+		GameObject bMusic=GameObject.Find("BMusic(Clone)");
+		if(bMusic!=null){
+			Destroy(bMusic);
 			gameController.soundyes=false;
 		}
 

@@ -55,7 +55,6 @@ public class BombScript : MonoBehaviour {
 	public Transform particleDestroy;
 	public Transform bombParticle;
 	public int magnitude;
-	BombScript bomb;
 	void Start () {
 	
 	}
@@ -71,8 +70,7 @@ public class BombScript : MonoBehaviour {
 				// Every bomb runs this loop, so the tap is matched by object name and handled only
 				// by the bomb that was actually hit.
 				if (hit.transform.gameObject.name == "bomb" && !gameController.winningMode && hit.transform == transform){
-				bomb = hit.transform.gameObject.GetComponent<BombScript>(); 
-				bomb.OnMouseUp();
+				OnMouseUp();
 				}
 		}
 	}
